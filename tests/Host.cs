@@ -1,8 +1,8 @@
 using System;
 using System.Threading;
 using System.Windows;
-using System.Windows.Threading;
 using DraraTro.ConferenceTrivia.Services;
+using DraraTro.ConferenceTrivia.Stubs;
 using Mono.Data.Sqlite;
 using Xunit;
 
@@ -44,14 +44,13 @@ namespace DraraTro.ConferenceTrivia.Tests
         }
 
         /// <summary>
-        /// Creates an object on a thread of its own that then runs a Dispatcher loop, as the plug-in's UI thread,
-        /// so that its DispatcherTimers tick
+        /// Creates an object on a UI thread of its own, as the plug-in does, so that its DispatcherTimers tick
         /// </summary>
         public static T OnUiThread<T>(Func<T> create)
         {
             T created = default(T);
             var ready = new ManualResetEvent(false);
-            new Thread(() => { created = create(); ready.Set(); Dispatcher.PushFrame(new DispatcherFrame()); }) { IsBackground = true }.Start();
+            new Thread(() => PluginUiThread.Run(() => { created = create(); ready.Set(); })) { IsBackground = true }.Start();
             ready.WaitOne();
             return created;
         }

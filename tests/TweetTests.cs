@@ -23,7 +23,8 @@ namespace DraraTro.ConferenceTrivia.Tests
 
         private static string[] Ids(TwitterService service)
         {
-            return service.Tweets.Select(t => t.Id).ToArray();
+            // copied first: the UI thread may be changing the collection
+            return service.Tweets.ToArray().Select(t => t.Id).ToArray();
         }
 
         [Fact]
