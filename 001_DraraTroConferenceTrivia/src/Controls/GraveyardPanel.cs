@@ -109,10 +109,9 @@ namespace DraraTro.ConferenceTrivia.Controls
                 int counter = 0;
                 foreach (UIElement element in base.Children)
                 {
-                    // Only the child whose remaining-after count equals ItemForegroundCount is the
-                    // foreground item; with 5 children and a count of 1, that is index 3, and
-                    // every other child counts as background.
-                    if ((base.Children.Count - counter - 1) == ItemForegroundCount)
+                    // The last ItemForegroundCount children are the foreground items; with 5 children
+                    // and a count of 1, that is index 4, and every other child counts as background.
+                    if ((base.Children.Count - counter - 1) < ItemForegroundCount)
                     {
                         element.Measure(foregroundSize);
                     }
@@ -163,7 +162,7 @@ namespace DraraTro.ConferenceTrivia.Controls
                 // find the element position and jitter it for non-foreground items
                 double nextX;
                 double nextY;
-                if ((base.Children.Count - counter - 1) == ItemForegroundCount)
+                if ((base.Children.Count - counter - 1) < ItemForegroundCount)
                 {
                     // The foreground item is placed near the origin, offset by -50 to 49 in each
                     // direction.
