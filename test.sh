@@ -15,6 +15,7 @@ mono stubs/TwitterSearch/bin/Debug/net48/TwitterSearch.exe "$WORK/tweets.txt" 81
 SEARCH_PID=$!
 trap 'kill $SITE_PID $SEARCH_PID; wait; rm -rf "$WORK"' EXIT
 for i in $(seq 120); do curl -sf -o /dev/null http://127.0.0.1:8180/Services/TriviaService.svc && break; sleep 1; done
+PACKAGES=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 SITE_URL=http://127.0.0.1:8180/ TRIVIA_DB="$WORK/site/App_Data/Trivia.db" \
 SEARCH_URL=http://127.0.0.1:8190/search.atom TWEETS_FILE="$WORK/tweets.txt" \
-  mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe tests/bin/Debug/net48/DraraTro.ConferenceTrivia.Tests.dll
+  mono "$PACKAGES"xunit.runner.console/2.9.3/tools/net48/xunit.console.exe tests/bin/Debug/net48/DraraTro.ConferenceTrivia.Tests.dll
