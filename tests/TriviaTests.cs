@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows;
 using DraraTro.ConferenceTrivia.Services;
 using DraraTro.ConferenceTrivia.ViewModels;
 using Xunit;
@@ -72,12 +74,28 @@ namespace DraraTro.ConferenceTrivia.Tests
         }
 
         [Fact]
-        public void NoStoredQuestionsLoadsWithNoCurrentItem()
+        public void NoStoredQuestionsOrNoServiceLoadsWithNoCurrentItem()
         {
             Store();
 
             QuestionAndAnswer first;
             var viewModel = Load(out first);
+
+            Assert.True(viewModel.IsTriviaLoaded);
+            Assert.Null(viewModel.CurrentTriviaItem);
+
+            // a failed call: nothing answers where the service should be
+            Store(new object[] { 1, "Q1", "A1", null, null, null });
+            var site = Application.Current.Host.Source;
+            Application.Current.Host.Source = new Uri("http://127.0.0.1:1/ClientBin/DraraTro.ConferenceTrivia.xap");
+            try
+            {
+                viewModel = Load(out first);
+            }
+            finally
+            {
+                Application.Current.Host.Source = site;
+            }
 
             Assert.True(viewModel.IsTriviaLoaded);
             Assert.Null(viewModel.CurrentTriviaItem);

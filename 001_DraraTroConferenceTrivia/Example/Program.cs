@@ -19,7 +19,7 @@ class Program
         {
             var viewModel = new MainViewModel();
             viewModel.PropertyChanged += (s, e) => PrintTrivia(viewModel.CurrentTriviaItem);
-            viewModel.TriviaLoaded += (s, e) => { if (viewModel.CurrentTriviaItem == null) Console.WriteLine("No trivia in the database."); };
+            viewModel.TriviaLoaded += (s, e) => { if (viewModel.CurrentTriviaItem == null) Console.WriteLine("No trivia loaded."); };
 
             // the feed is printed once after each search that changed it
             bool printPending = false;

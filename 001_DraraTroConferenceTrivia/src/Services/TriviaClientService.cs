@@ -30,15 +30,14 @@ namespace DraraTro.ConferenceTrivia.Services
         {
             // init client and hookup completed event
             var client = new TriviaServiceClient("CustomBinding_TriviaService", GetProxyEndpointAddress());
-            // e.Result is read without checking e.Error, so a failed call raises an exception
-            // here, which the app-level handler reports.
+            // A failed call adds nothing, as an empty result does, and TriviaLoaded still fires.
             client.GetTriviaCompleted += (s, e) =>
             {
                 // Make sure the items are in a random order
                 var rand = new Random();
                 // Ordering by a fresh random key per item shuffles the list; an empty result
                 // simply adds nothing.
-                var randomized = from item in e.Result
+                var randomized = from item in (e.Error == null ? e.Result : Enumerable.Empty<QuestionAndAnswer>())
                                  orderby rand.Next()
                                  select item;
 
