@@ -33,6 +33,9 @@ namespace DraraTro.ConferenceTrivia.Services
             // A failed call adds nothing, as an empty result does, and TriviaLoaded still fires.
             client.GetTriviaCompleted += (s, e) =>
             {
+                // the call is done: close the channel (a faulted one is aborted)
+                client.CloseAsync();
+
                 // Make sure the items are in a random order
                 var rand = new Random();
                 // Ordering by a fresh random key per item shuffles the list; an empty result
