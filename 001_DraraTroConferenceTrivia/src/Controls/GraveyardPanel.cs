@@ -103,8 +103,8 @@ namespace DraraTro.ConferenceTrivia.Controls
             {
                 // Background cell width divides 65% of the width by the children per row, using
                 // integer division; with 7 children and 2 rows, width is 0.65W / 3.
-                Size backgroundSize = new Size(availableSize.Width * 0.65 / (double)(base.Children.Count / this.ItemBackgroundRows), availableSize.Height / this.ItemBackgroundRows);
-                Size foregroundSize = new Size(availableSize.Width * 0.35 / (double)ItemForegroundCount, availableSize.Height);
+                Size backgroundSize = new Size(availableSize.Width * 0.65 / (base.Children.Count / this.ItemBackgroundRows), availableSize.Height / this.ItemBackgroundRows);
+                Size foregroundSize = new Size(availableSize.Width * 0.35 / ItemForegroundCount, availableSize.Height);
 
                 int counter = 0;
                 foreach (UIElement element in base.Children)
