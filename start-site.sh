@@ -5,11 +5,11 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}
-SITE=$(realpath "${SITE:-002_DraraTroConferenceTriviaWeb/src}")
-[ -n "${NO_BUILD:-}" ] || dotnet build -v q -nologo 002_DraraTroConferenceTriviaWeb/src/DraraTro.ConferenceTrivia.Web.csproj
+SITE=$(realpath "${SITE:-DraraTro.ConferenceTrivia.Web/src}")
+[ -n "${NO_BUILD:-}" ] || dotnet build -v q -nologo DraraTro.ConferenceTrivia.Web/src/DraraTro.ConferenceTrivia.Web.csproj
 [ -f "$SITE/App_Data/Trivia.db" ] || sqlite3 "$SITE/App_Data/Trivia.db" < "$SITE/App_Data/Trivia.sql"
 RUN=$(mktemp -d)
-sed -e "s|@PORT@|$PORT|g" -e "s|@FASTCGI_PORT@|$((PORT + 1000))|g" -e "s|@RUN@|$RUN|g" -e "s|@SITE@|$SITE|g" 002_DraraTroConferenceTriviaWeb/nginx.conf > "$RUN/nginx.conf"
+sed -e "s|@PORT@|$PORT|g" -e "s|@FASTCGI_PORT@|$((PORT + 1000))|g" -e "s|@RUN@|$RUN|g" -e "s|@SITE@|$SITE|g" DraraTro.ConferenceTrivia.Web/nginx.conf > "$RUN/nginx.conf"
 fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:$((PORT + 1000)) &
 FASTCGI=$!
 trap 'kill $FASTCGI ${NGINX:-} 2>/dev/null; wait; rm -rf "$RUN"' EXIT

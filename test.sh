@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 dotnet build -v q -nologo DraraTro.ConferenceTrivia.slnx
 WORK=$(mktemp -d)
 mkdir "$WORK/site"
-cp -r 002_DraraTroConferenceTriviaWeb/src/{bin,Services,App_Data,Web.config} "$WORK/site/"
+cp -r DraraTro.ConferenceTrivia.Web/src/{bin,Services,App_Data,Web.config} "$WORK/site/"
 rm -f "$WORK/site/App_Data/Trivia.db"
 sed -i 's|:8080/|:8180/|' "$WORK/site/Web.config"
 SITE="$WORK/site" PORT=8180 NO_BUILD=1 ./start-site.sh &
