@@ -84,13 +84,16 @@ namespace DraraTro.ConferenceTrivia.Tests
             Assert.True(viewModel.IsTriviaLoaded);
             Assert.Null(viewModel.CurrentTriviaItem);
 
-            // a failed call: nothing answers where the service should be
+            // a failed call: nothing answers where the service should be. The refusal can come back before Load
+            // listens, as Mono's WCF client completes on a pool thread, not the UI thread; IsTriviaLoaded is only set
+            // once the service has raised TriviaLoaded.
             Store(new object[] { 1, "Q1", "A1", null, null, null });
             var site = Application.Current.Host.Source;
             Application.Current.Host.Source = new Uri("http://127.0.0.1:1/ClientBin/DraraTro.ConferenceTrivia.xap");
             try
             {
-                viewModel = Load(out first);
+                viewModel = new MainViewModel();
+                Host.WaitUntil(() => viewModel.IsTriviaLoaded);
             }
             finally
             {
